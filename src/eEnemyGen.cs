@@ -1,0 +1,46 @@
+//敵の出現パターン
+public enum eEnemyGen
+{
+	eEG0001_St1_01,
+	eEG0002_St1_02,
+	eEG0003_St1_03,
+
+	eEG0201_St2_01,
+	eEG0202_St2_02,
+	eEG0203_St2_03,
+
+	eEG0301_St3_01,
+	eEG0302_St3_02,
+	eEG0303_St3_03,
+
+	eEG0401_St4_01,
+	eEG0402_St4_02,
+	eEG0403_St4_03,
+
+	eEG0501_St5_01,
+	eEG0502_St5_02,
+	eEG0503_St5_03,
+
+	eEG0601_St6_01,
+	eEG0602_St6_02,
+	eEG0603_St6_03,
+
+	eEG0701_St7_01,
+	eEG0702_St7_02,
+	eEG0703_St7_03,
+
+	eEG0801_St8_01,
+	eEG0802_St8_02,
+	eEG0803_St8_03,
+
+	//ボス
+	eEG1001_Boss_01,
+	eEG1002_Boss_02,
+	eEG1003_Boss_03,
+	eEG1004_Boss_04,
+	eEG1005_Boss_05,
+	eEG1006_Boss_06,
+	eEG1007_Boss_07,
+	eEG1008_Boss_08,
+}
+//敵の出現パターン
