@@ -424,11 +424,11 @@ public class masterBT : MonoBehaviour
 	{
 		
 		float kasolVal = 0;	
-		// Forced to 2 every frame; choosing Start sets it to 0 just before leaving.
-		stageNum = 2;
 
 
 		if (al_reStartCountNow1 == 0) {
+			// The title shows stage 2's set; choosing Start sets it to 0 before the fade out.
+			stageNum = 2;
 			set_soundCont.playBGM_Intro (eBgmName.eBN0004_sabakuwoiku);			
 
 			
