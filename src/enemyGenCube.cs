@@ -255,6 +255,9 @@ public class enemyGenCube : MonoBehaviour
                     case eEnemyGen.eEG0202_St2_02:
                         EnemyGAct0202();
                         break;
+                    case eEnemyGen.eEG0203_St2_03:
+                        EnemyGAct0203();
+                        break;
                     default:
                         break;
                 }
