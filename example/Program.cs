@@ -5,7 +5,9 @@ using System;
 using System.IO;
 using UnityEngine;
 
-var scene = GameScene.Build(args.Length > 0 ? Path.GetFullPath(args[0]) : Environment.CurrentDirectory);
+string dataPath = args.Length > 0 ? Path.GetFullPath(args[0]) : Environment.CurrentDirectory;
+Directory.CreateDirectory(dataPath);
+var scene = GameScene.Build(dataPath);
 string line;
 while (!scene.quit && (line = Console.ReadLine()) != null)
 {
