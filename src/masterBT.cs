@@ -654,11 +654,11 @@ public class masterBT : MonoBehaviour
 		al_reStartPos.z = -7;
 	}
 	/// <summary>
-	/// Marks the current stage's kill at index stageNum-1, then re-reads levels so shot and bomb
+	/// Marks the current stage's kill at index stageNum, then re-reads levels so shot and bomb
 	/// power apply at once.
 	/// </summary>
 	public void fLVUP(){
-		al_sPlayerDat.set_killFlug (stageNum-1, true);
+		al_sPlayerDat.set_killFlug (stageNum, true);
 		stateUpdata ();
 	}
 
