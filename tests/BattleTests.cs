@@ -191,6 +191,7 @@ public class BattleTests
 	public void B8_DeathRestartsFromTheLastRestartCube()
 	{
 		var s = Play.Battle();
+		s.Run(1, "b");
 		s.Run(30, "right");
 		s.Run(190, "up");
 		Assert.True(P1(s).z > 11);
