@@ -223,6 +223,7 @@ public class GameScene
 		var sb = new StringBuilder();
 		var p = player1.transform.position;
 		sb.AppendLine($"frame {frame}  fade {master.al_seBox.blackImage.color.a:F2}  player1 {p}  camera z {camera.transform.position.z:F2}  enemies {enemies}  shots {shots}");
+		if (player2.transform.FindChild("chModel").gameObject.activeSelf) sb.AppendLine($"  player2 {player2.transform.position}");
 		foreach (var go in Engine.Objects)
 		{
 			if (!go.activeInHierarchy) continue;
