@@ -12,8 +12,7 @@ public class BattleTests
 		var s = Play.Battle();
 		s.Run(30, "up");
 		Assert.Equal(-4f, P1(s).z, 2);
-		float camZ = s.camTarget.transform.position.z;
-		Assert.InRange(camZ, -9.15f, -9f);
+		Assert.InRange(s.camTarget.transform.position.z, -9.15f, -9f);
 		s.Run(30, "down");
 		s.Run(10, "right");
 		Assert.Equal(-7f, P1(s).z, 2);

@@ -26,7 +26,6 @@ namespace UnityEngine
 
 		public string tag = "Untagged";
 		public Transform transform { get; }
-		public GameObject gameObject => this;
 
 		public GameObject(string name)
 		{
