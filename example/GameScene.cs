@@ -213,16 +213,16 @@ public class GameScene
 	/// <summary>The text shown by the UI object of that name.</summary>
 	public string Text(string name) => Engine.Objects.First(go => go.name == name).GetComponent<Text>().text;
 
-	public int Count(Func<GameObject, bool> match) => Engine.Objects.Count(go => go.activeInHierarchy && match(go));
-	public int enemies => Count(go => go.tag == "enemyC");
-	public int shots => Count(go => go.GetComponent<shCont>() != null);
+	public GameObject[] Shown(Func<GameObject, bool> match) => Engine.Objects.Where(go => go.activeInHierarchy && match(go)).ToArray();
+	public GameObject[] Enemies() => Shown(go => go.tag == "enemyC");
+	public GameObject[] Shots() => Shown(go => go.GetComponent<shCont>() != null);
 
 	/// <summary>What the screen shows, and the sounds heard since the last call.</summary>
 	public string Screen()
 	{
 		var sb = new StringBuilder();
 		var p = player1.transform.position;
-		sb.AppendLine($"frame {frame}  fade {master.al_seBox.blackImage.color.a:F2}  player1 {p}  camera z {camera.transform.position.z:F2}  enemies {enemies}  shots {shots}");
+		sb.AppendLine($"frame {frame}  fade {master.al_seBox.blackImage.color.a:F2}  player1 {p}  camera z {camera.transform.position.z:F2}  enemies {Enemies().Length}  shots {Shots().Length}");
 		if (player2.transform.FindChild("chModel").gameObject.activeSelf) sb.AppendLine($"  player2 {player2.transform.position}");
 		foreach (var go in Engine.Objects)
 		{

@@ -35,7 +35,7 @@ public class BattleTests
 			var s = Play.Battle(Play.Saved(saves[lv]));
 			Assert.Equal(lv, s.master.shotLV);
 			s.Run(1, "a");
-			var shots = Play.Shots();
+			var shots = s.Shots();
 			Assert.Equal(counts[lv], shots.Length);
 			var yaws = shots.Select(sh => (sh.transform.eulerAngles.y + 90) % 360 - 90).OrderBy(y => y).ToArray();
 			for (int i = 1; i < yaws.Length; i++) Assert.Equal(22.5f, yaws[i] - yaws[i - 1], 2);
@@ -44,9 +44,9 @@ public class BattleTests
 			s.Run(2);
 			Assert.Equal(lv == 0 ? 0.5f : 1f, shots[0].transform.position.z - z0, 2);
 			s.Run(45);
-			Assert.NotEmpty(Play.Shots());
+			Assert.NotEmpty(s.Shots());
 			s.Run(5);
-			Assert.Empty(Play.Shots());
+			Assert.Empty(s.Shots());
 		}
 	}
 
@@ -57,20 +57,20 @@ public class BattleTests
 		s.master.al_cBox.createCharaByGen(eCharaName.eCN031_ShieldBomber1, new Vector3(3, 0, 3.5f));
 		s.Run(1, "b");
 		Assert.Equal("B:2", s.Text("bombCount"));
-		var grenade = Play.Shots().Single();
+		var grenade = s.Shots().Single();
 		s.Run(20);
 		Assert.True(grenade.transform.position.y > 2);
-		Play.Until(s, () => Play.Shots().Any(sh => sh.GetComponent<shCore>().set_sn == eShotName.eSN002_grenadeExplode), 40);
+		Play.Until(s, () => s.Shots().Any(sh => sh.GetComponent<shCore>().set_sn == eShotName.eSN002_grenadeExplode), 40);
 		Assert.InRange(grenade.transform.position.z, 2f, 5f);
-		var blast = Play.Shots().Single();
+		var blast = s.Shots().Single();
 		var widths = Enumerable.Range(0, 28).Select(i => { s.Run(1); return Mathf.Abs(blast.transform.localScale.x); }).ToArray();
 		Assert.True(widths.Max() > 10 && widths.Max() > widths.First() && widths.Max() > widths.Last());
-		Play.Until(s, () => Play.Enemies().Length == 0, 40);
+		Play.Until(s, () => s.Enemies().Length == 0, 40);
 
 		s.Run(1);
 		for (int i = 0; i < 3; i++) { s.Run(1, "b"); s.Run(1); }
 		Assert.Equal("B:0", s.Text("bombCount"));
-		Assert.Equal(2, Play.Shots().Length);
+		Assert.Equal(2, s.Shots().Length);
 
 		int[][] saves = { new[] { 1 }, new[] { 1, 3 }, new[] { 1, 3, 5 }, new[] { 1, 3, 5, 7 } };
 		string[] stock = { "B:5", "B:7", "B:10", "B:∞" };
@@ -88,10 +88,10 @@ public class BattleTests
 		s.Run(1, "up", "a");
 		s.Run(1, "up", "start");
 		Assert.Equal("Pause", s.Text("poseText"));
-		Vector3 p = P1(s), shot = Play.Shots()[0].transform.position;
+		Vector3 p = P1(s), shot = s.Shots()[0].transform.position;
 		s.Run(20, "up");
 		Assert.Equal(p.z, P1(s).z);
-		Assert.Equal(shot.z, Play.Shots()[0].transform.position.z);
+		Assert.Equal(shot.z, s.Shots()[0].transform.position.z);
 		s.Run(1, "up", "start");
 		s.Run(10, "up");
 		Assert.Equal("", s.Text("poseText"));
@@ -103,16 +103,16 @@ public class BattleTests
 	{
 		var s = Play.Battle();
 		s.Run(50, "up");
-		Assert.Empty(Play.Enemies());
-		Play.Until(s, () => Play.Enemies().Length == 3, 20, "up");
-		var kinds = Play.Enemies().OrderBy(e => e.transform.position.x).Select(e => e.GetComponent<chCore>().set_cn);
+		Assert.Empty(s.Enemies());
+		Play.Until(s, () => s.Enemies().Length == 3, 20, "up");
+		var kinds = s.Enemies().OrderBy(e => e.transform.position.x).Select(e => e.GetComponent<chCore>().set_cn);
 		Assert.Equal(new[] { eCharaName.eCN011_Zako1, eCharaName.eCN051_Commander, eCharaName.eCN011_Zako1 }, kinds);
 
 		s = Play.Battle();
 		s.zone.eeg = eEnemyGen.eEG0203_St2_03;
 		s.Run(70, "up");
-		Assert.Equal(5, Play.Enemies().Length);
-		Assert.Equal(-5f, Play.Enemies().Single(e => e.GetComponent<chCore>().set_cn == eCharaName.eCN051_Commander).transform.position.x, 1);
+		Assert.Equal(5, s.Enemies().Length);
+		Assert.Equal(-5f, s.Enemies().Single(e => e.GetComponent<chCore>().set_cn == eCharaName.eCN051_Commander).transform.position.x, 1);
 	}
 
 	[Fact]
@@ -123,34 +123,34 @@ public class BattleTests
 		box.createCharaByGen(eCharaName.eCN011_Zako1, new Vector3(-8, 0, 5));
 		box.createCharaByGen(eCharaName.eCN031_ShieldBomber1, new Vector3(8, 0, 5));
 		s.Run(2);
-		GameObject zako = Play.Enemies()[0], bomber = Play.Enemies()[1];
+		GameObject zako = s.Enemies()[0], bomber = s.Enemies()[1];
 		Vector3 z0 = zako.transform.position;
 		s.Run(20);
 		Vector3 z1 = zako.transform.position;
 		Assert.True(z1.z < z0.z - 1 && z1.x == z0.x, "Zako1 closes the larger gap first");
 		Assert.Equal(new Vector3(8, 0, 5).ToString(), bomber.transform.position.ToString());
 		s.Run(100);
-		var kinds = Play.Shots().Select(sh => sh.GetComponent<shCore>().set_sn).ToList();
+		var kinds = s.Shots().Select(sh => sh.GetComponent<shCore>().set_sn).ToList();
 		Assert.Contains(eShotName.eSN011_straightHoming, kinds);
 		Assert.Contains(eShotName.eSN031_grenadeHoming, kinds);
 
 		s = Play.Battle(Play.Saved(0, 10));
 		s.master.al_cBox.createCharaByGen(eCharaName.eCN051_Commander, new Vector3(0, 0, 5));
 		s.Run(3);
-		Assert.Equal(8, Play.Shots().Length);
-		Assert.All(Play.Shots(), sh => Assert.Equal(eShotName.eSN111_straight1, sh.GetComponent<shCore>().set_sn));
+		Assert.Equal(8, s.Shots().Length);
+		Assert.All(s.Shots(), sh => Assert.Equal(eShotName.eSN111_straight1, sh.GetComponent<shCore>().set_sn));
 
 		s = Play.Battle(Play.Saved(0, 10));
 		s.master.al_cBox.createCharaByGen(eCharaName.eCN041_Truck1, new Vector3(-16, 0, 0));
-		var truck = Play.Enemies().Single();
+		var truck = s.Enemies().Single();
 		Play.Until(s, () => truck.transform.position.x > 0, 100);
-		Play.Until(s, () => Play.Shots().Length >= 2, 60);
-		Play.Until(s, () => Play.Enemies().Length == 0, 400);
+		Play.Until(s, () => s.Shots().Length >= 2, 60);
+		Play.Until(s, () => s.Enemies().Length == 0, 400);
 		Assert.True(truck.transform.position.x < -20);
 
 		s = Play.Battle(Play.Saved(0, 10));
 		s.master.al_cBox.createCharaByGen(eCharaName.eCN021_Bastor1, new Vector3(0, 0, 8));
-		var bastor = Play.Enemies().Single();
+		var bastor = s.Enemies().Single();
 		float moved = 0;
 		for (int i = 0; i < 30; i++)
 		{
@@ -159,7 +159,7 @@ public class BattleTests
 		}
 		Assert.True(moved > 0.5f);
 		s.Run(80);
-		Assert.Contains(Play.Shots(), sh => sh.GetComponent<shCore>().set_sn == eShotName.eSN021_straightBaster);
+		Assert.Contains(s.Shots(), sh => sh.GetComponent<shCore>().set_sn == eShotName.eSN021_straightBaster);
 	}
 
 	[Fact]
@@ -167,23 +167,23 @@ public class BattleTests
 	{
 		var s = Play.Battle();
 		s.master.al_cBox.createCharaByGen(eCharaName.eCN011_Zako1, new Vector3(0, 0, -3));
-		var zako = Play.Enemies().Single();
+		var zako = s.Enemies().Single();
 		var model = zako.transform.FindChild("chModel").gameObject;
 		s.Run(1, "a");
 		Play.Until(s, () => zako.GetComponent<chCore>().al_nowHp <= 0, 20);
 		Play.Until(s, () => !model.activeSelf, 5);
 		Play.Until(s, () => model.activeSelf, 10);
-		Play.Until(s, () => Play.Enemies().Length == 0, 40);
+		Play.Until(s, () => s.Enemies().Length == 0, 40);
 
 		s.master.al_cBox.createCharaByGen(eCharaName.eCN111_Boss1, new Vector3(0, 0, -1));
 		Play.Until(s, () => s.master.al_p1DeadA, 150);
-		Assert.Contains(Play.Shots(), sh => sh.tag == "enemySh");
+		Assert.Contains(s.Shots(), sh => sh.tag == "enemySh");
 
 		s = Play.Battle();
 		s.master.al_cBox.createCharaByGen(eCharaName.eCN011_Zako1, new Vector3(8, 0, s.camTarget.transform.position.z - 6));
 		s.Run(1);
-		Assert.Equal(-100, Play.Enemies().Single().GetComponent<chCore>().al_nowHp);
-		Play.Until(s, () => Play.Enemies().Length == 0, 40);
+		Assert.Equal(-100, s.Enemies().Single().GetComponent<chCore>().al_nowHp);
+		Play.Until(s, () => s.Enemies().Length == 0, 40);
 	}
 
 	[Fact]
@@ -199,8 +199,8 @@ public class BattleTests
 		s.Run(100);
 		Assert.Equal(eBattlePhase.eBP_Battle, s.master.al_bp);
 		Play.Until(s, () => s.Text("readyText") == "Stage 0\nReady", 40);
-		Assert.Empty(Play.Enemies());
-		Assert.Empty(Play.Shots());
+		Assert.Empty(s.Enemies());
+		Assert.Empty(s.Shots());
 		Assert.Equal("B:3", s.Text("bombCount"));
 		Assert.Equal(new Vector3(0, 0, 20).ToString(), P1(s).ToString());
 		Assert.False(s.zone.stFulgNow);
@@ -217,7 +217,7 @@ public class BattleTests
 		Play.Until(s, () => s.master.shotLV == 1, 20);
 		Assert.True(s.save.get_killFlug(0));
 		s.Run(1, "a");
-		Assert.Equal(eShotName.eSN003_straight2, Play.Shots().Last().GetComponent<shCore>().set_sn);
+		Assert.Equal(eShotName.eSN003_straight2, s.Shots().Last().GetComponent<shCore>().set_sn);
 	}
 
 	/// <summary>Walks into the boss zone and fires until the stage is clear.</summary>
@@ -240,7 +240,7 @@ public class BattleTests
 		s.Run(30, "up");
 		Assert.Equal(camZ, s.camTarget.transform.position.z);
 		Play.ShootUntilClear(s, 3000);
-		Assert.Empty(Play.Enemies());
+		Assert.Empty(s.Enemies());
 		Play.Until(s, () => s.Text("readyText") == "Stage \nClear", 40);
 		Assert.Equal(eBgmName.eBN0003_win, s.sound.nowPlayBgmName);
 		Play.Until(s, () => s.Text("readyText") == "Stage 1\nReady", 400);
@@ -295,7 +295,7 @@ public class BattleTests
 		Assert.False(s.master.al_p2DeadA);
 		s.master.al_cBox.createCharaByGen(eCharaName.eCN031_ShieldBomber1, new Vector3(20, 0, 30));
 		s.Run(3);
-		Assert.Same(s.player2, Play.Enemies().Single().GetComponent<chCont>().al_targetObj);
+		Assert.Same(s.player2, s.Enemies().Single().GetComponent<chCont>().al_targetObj);
 		s.master.al_cBox.createCharaByGen(eCharaName.eCN011_Zako1, P1(s));
 		Play.Until(s, () => s.master.al_p1DeadB, 60);
 		Play.Until(s, () => s.master.al_p2DeadB, 300);

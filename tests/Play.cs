@@ -60,7 +60,4 @@ static class Play
 		}
 		Assert.Equal(eBattlePhase.eBP_StClear, s.master.al_bp);
 	}
-
-	public static GameObject[] Enemies() => Engine.Objects.Where(go => go.activeInHierarchy && go.tag == "enemyC").ToArray();
-	public static GameObject[] Shots() => Engine.Objects.Where(go => go.activeInHierarchy && go.GetComponent<shCont>() != null).ToArray();
 }
