@@ -18,6 +18,7 @@ public class GameScene
 	public enemyGenCube zone, bossZone;
 	public int frame;
 	readonly SortedSet<string> heard = new SortedSet<string>();
+	soundCore[] effects;
 
 	static readonly (eBgmName name, int samples)[] bgms = {
 		(eBgmName.eBN0001_kaisen, 256951 + 1812595 + 44100),
@@ -49,7 +50,7 @@ public class GameScene
 		var cores = bgms.Select(b => Sound(b.name.ToString(), b.name, b.samples)).ToArray();
 		(s.sound.bgm_score0001, s.sound.bgm_score0002, s.sound.bgm_score0003, s.sound.bgm_score0004, s.sound.bgm_score0005) =
 			(cores[0], cores[1], cores[2], cores[3], cores[4]);
-		var se = Enum.GetNames(typeof(eSeName)).Select(n => Sound(n, eBgmName.eBN0000_noBgm, 44100 / 5)).ToArray();
+		var se = s.effects = Enum.GetNames(typeof(eSeName)).Select(n => Sound(n, eBgmName.eBN0000_noBgm, 44100 / 5)).ToArray();
 		(s.sound.se_score0001, s.sound.se_score0002, s.sound.se_score0003, s.sound.se_score0004, s.sound.se_score0005, s.sound.se_score0006) =
 			(se[0], se[1], se[2], se[3], se[4], se[5]);
 		s.master.set_soundCont = s.sound;
@@ -202,9 +203,8 @@ public class GameScene
 		{
 			Engine.Frame();
 			frame++;
-			foreach (var go in Engine.Objects)
-				if (go.GetComponent<soundCore>() is soundCore c && c.as_l.isPlaying && c.ebn_g == eBgmName.eBN0000_noBgm)
-					heard.Add(go.name);
+			foreach (var c in effects)
+				if (c.get_isPlaying()) heard.Add(c.name);
 		}
 	}
 
