@@ -32,7 +32,7 @@ public class GameScene
 	public static GameScene Build(string dataPath)
 	{
 		Engine.Reset();
-		Application.dataPath = dataPath;
+		Application.persistentDataPath = dataPath;
 		var s = new GameScene();
 
 		s.masterObject = new GameObject("masterBT");

@@ -319,14 +319,17 @@ public class chCont : MonoBehaviour {
 			al_sChCore.cmd_LR	= 0f;
 			if( al_AICounter_i02 % 10 == 1 &&
 				al_AICounter_i02 > 30 ){
-				// Two half-turns put one shot on each side and leave al_yRot unchanged afterwards.
+				// Two half-turns fire one grenade each way, which then aims at the target. Taking
+				// off the full turn leaves al_yRot unchanged for the direction test of state 3.
 				for( j0 = 0 ; j0 < 2 ; j0++ ){
 					al_sChCore.al_yRot	+= 180f;
 					al_sMasterBT.al_sBox.createShotByChara( eShotName.eSN031_grenadeHoming,this.transform.GetComponent<chCont>() );
 				}
+				al_sChCore.al_yRot	-= 360f;
 			}
 			if( al_AICounter_i02 > 200 ){
 				al_AICounter_i01	= 3;
+				al_AICounter_i02	= 0;
 			}
 		}else if( al_AICounter_i01 <= 3 ){
 			Vector3	v0	= this.transform.position;
@@ -400,9 +403,9 @@ public class chCont : MonoBehaviour {
 			}
 		}else if( al_AICounter_i01 <= 2 ){
 			if( posJnX > 0f ){
-				al_sChCore.cmd_LR	= 1f;
-			}else{
 				al_sChCore.cmd_LR	= -1f;
+			}else{
+				al_sChCore.cmd_LR	= 1f;
 			}
 			al_sChCore.cmd_UD		= -1f;
 			al_sChCore.cmd_UD		= -1f;

@@ -204,7 +204,7 @@ public class keyController : MonoBehaviour
 		cap_l.axisVal = axisVal_inp;
 
 		// Release sets -100 for exactly one frame, so get_AxisUp fires once. The next idle frame
-		// brings it back to 0.
+		// brings it back to 0, and a press on the next frame counts from 1.
 		if (Mathf.Abs (axisVal_inp) < 0.1f) {
 			if (cap_l.puttingCountNow > 0) {
 				cap_l.puttingCountNow = -100;
@@ -212,7 +212,7 @@ public class keyController : MonoBehaviour
 				cap_l.puttingCountNow = 0;
 			}
 		} else {
-			cap_l.puttingCountNow++;
+			cap_l.puttingCountNow = Mathf.Max (cap_l.puttingCountNow, 0) + 1;
 		}
 
 		// Caps the held-frame count at 9999 so a long hold cannot overflow.

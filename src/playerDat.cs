@@ -4,8 +4,8 @@ using UnityEngine;
 using System.IO;
 
 /// <summary>
-/// Per-stage clear flags and settings, kept in memory and written to a binary file under the data
-/// path.
+/// Per-stage clear flags and settings, kept in memory and written to a binary file under the
+/// persistent data path.
 /// </summary>
 public class playerDat : MonoBehaviour {
 
@@ -36,7 +36,7 @@ public class playerDat : MonoBehaviour {
 	public bool noDeathF;
 
 	void get_needObject() {
-		str = Application.dataPath;
+		str = Application.persistentDataPath;
 		al_masterBT = GameObject.Find ("masterBT");
 		al_sMasterBT = al_masterBT.GetComponent<masterBT> ();
 	}
@@ -237,18 +237,20 @@ public class playerDat : MonoBehaviour {
 		//初期化
 		BinaryReader sr = new BinaryReader(fs);
 
-		// A file shorter than 15 bytes makes ReadBoolean throw EndOfStreamException, which is not
-		// caught.
-		for (i1 = 0; i1 < stageNumMax; i1++) {
-			set_killFlug (i1,sr.ReadBoolean ());
+		// A file shorter than 15 bytes keeps the defaults for the booleans it lacks.
+		try {
+			for (i1 = 0; i1 < stageNumMax; i1++) {
+				set_killFlug (i1,sr.ReadBoolean ());
+			}
+			fpsDrawF_p = sr.ReadBoolean();
+			p2Valid_p = sr.ReadBoolean ();
+			noDeathF = sr.ReadBoolean ();
+			al_sMasterBT.al_keyC.reflectAxisF_UD1P = sr.ReadBoolean ();
+			al_sMasterBT.al_keyC.reflectAxisF_LR1P = sr.ReadBoolean ();
+			al_sMasterBT.al_keyC.reflectAxisF_UD2P = sr.ReadBoolean ();
+			al_sMasterBT.al_keyC.reflectAxisF_LR2P = sr.ReadBoolean ();
+		} catch (EndOfStreamException ) {
 		}
-		fpsDrawF_p = sr.ReadBoolean();
-		p2Valid_p = sr.ReadBoolean ();
-		noDeathF = sr.ReadBoolean ();
-		al_sMasterBT.al_keyC.reflectAxisF_UD1P = sr.ReadBoolean ();
-		al_sMasterBT.al_keyC.reflectAxisF_LR1P = sr.ReadBoolean ();
-		al_sMasterBT.al_keyC.reflectAxisF_UD2P = sr.ReadBoolean ();
-		al_sMasterBT.al_keyC.reflectAxisF_LR2P = sr.ReadBoolean ();
 
 		fs.Close ();
 

@@ -232,6 +232,8 @@ public class shCont : MonoBehaviour {
 			var LookVector2 = Quaternion.LookRotation( al_targetObj.transform.position - this.transform.position  );
 			//回転角度を代入すると向いてくれる
 			this.transform.rotation  = LookVector2;
+			// The bomb arc resets the yaw to al_rotY every tick, so it keeps the aimed yaw.
+			al_sc.al_rotY = this.transform.eulerAngles.y;
 		}
 	}
 	//ホーミング直進

@@ -133,12 +133,15 @@ public class BattleTests
 		var kinds = s.Shots().Select(sh => sh.GetComponent<shCore>().set_sn).ToList();
 		Assert.Contains(eShotName.eSN011_straightHoming, kinds);
 		Assert.Contains(eShotName.eSN031_grenadeHoming, kinds);
+		Assert.True(s.Shots().Where(sh => sh.GetComponent<shCore>().set_sn == eShotName.eSN031_grenadeHoming).Min(sh => sh.transform.position.x) < 7, "grenades head for the player");
 
 		s = Play.Battle(Play.Saved(0, 10));
-		s.master.al_cBox.createCharaByGen(eCharaName.eCN051_Commander, new Vector3(0, 0, 5));
+		s.master.al_cBox.createCharaByGen(eCharaName.eCN051_Commander, new Vector3(-5, 0, 5));
 		s.Run(3);
 		Assert.Equal(8, s.Shots().Length);
 		Assert.All(s.Shots(), sh => Assert.Equal(eShotName.eSN111_straight1, sh.GetComponent<shCore>().set_sn));
+		s.Run(430);
+		Assert.True(s.Enemies().Single().transform.position.x > -4, "the Commander closes in on x");
 
 		s = Play.Battle(Play.Saved(0, 10));
 		s.master.al_cBox.createCharaByGen(eCharaName.eCN041_Truck1, new Vector3(-16, 0, 0));

@@ -24,7 +24,7 @@ static class Play
 		return dir;
 	}
 
-	public static byte[] SaveFile(GameScene s) => File.ReadAllBytes(Path.Combine(Application.dataPath, "co.dat"));
+	public static byte[] SaveFile(GameScene s) => File.ReadAllBytes(Path.Combine(Application.persistentDataPath, "co.dat"));
 
 	/// <summary>The title menu, after its fade-in.</summary>
 	public static GameScene Title(string dir = null)

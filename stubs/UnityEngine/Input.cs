@@ -44,7 +44,7 @@ namespace UnityEngine
 	public static class Application
 	{
 		/// <summary>Set by the host: the folder of the save file.</summary>
-		public static string dataPath = System.Environment.CurrentDirectory;
+		public static string persistentDataPath = System.Environment.CurrentDirectory;
 
 		/// <summary>The host stops after the frame in which this was called.</summary>
 		public static bool quitRequested { get; internal set; }

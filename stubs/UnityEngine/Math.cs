@@ -110,6 +110,7 @@ namespace UnityEngine
 	{
 		public static float Abs(float f) => MathF.Abs(f);
 		public static float Cos(float f) => MathF.Cos(f);
+		public static int Max(int a, int b) => Math.Max(a, b);
 	}
 
 	public static class Random
