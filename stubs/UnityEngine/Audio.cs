@@ -1,7 +1,5 @@
-// A stand-in for the Unity engine: silent audio clips and sources, the animator's parameters and
-// the UI's text and image, kept as plain values for the host to show.
-using System.Collections.Generic;
-
+// A stand-in for the Unity engine: silent audio clips and sources, an animator with nothing to
+// animate, and the UI's text and image, kept as plain values for the host to show.
 namespace UnityEngine
 {
 	public class AudioClip : Object
@@ -40,11 +38,10 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>There is no art, so a parameter set here changes nothing.</summary>
 	public class Animator : Behaviour
 	{
-		readonly Dictionary<string, int> integers = new Dictionary<string, int>();
-
-		public void SetInteger(string name, int value) => integers[name] = value;
+		public void SetInteger(string name, int value) { }
 	}
 }
 
