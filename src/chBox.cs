@@ -28,7 +28,7 @@ public class chBox : MonoBehaviour {
 		pos0.y			= 180f;
 		GameObject	obj0	= null;
 		GameObject	ch0		= getCharaFromChBox( cn_l );
-		obj0				= Instantiate( ch0 ) as GameObject;
+		obj0				= Instantiate( ch0 );
 		obj0.transform.position	= pos_l;
 		obj0.transform.eulerAngles	= pos0;
 	}

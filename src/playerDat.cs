@@ -157,7 +157,7 @@ public class playerDat : MonoBehaviour {
 		int i1,maxx;
 		int kll_l = 0;
 		//ショットステージ分回す
-		maxx = (int)(4);
+		maxx = 4;
 		// Even stages 0, 2, 4, 6 count toward the shot level, so the result runs from 0 to 4.
 		for (i1 = 0; i1 < maxx; i1++) {
 			//ショットの初期状態と奇数が該当する、クリアフラグが1で一致してたら、レベル上昇
@@ -174,7 +174,7 @@ public class playerDat : MonoBehaviour {
 		int i1,maxx;
 		int kll_l = 0;
 		//ショットステージ分回す
-		maxx = (int)(4);
+		maxx = 4;
 		// Odd stages 1, 3, 5, 7 count toward the bomb level, so the result runs from 0 to 4.
 		for (i1 = 0; i1 < maxx; i1++) {
 			//ショットの初期状態と奇数が該当する、クリアフラグが1で一致してたら、レベル上昇

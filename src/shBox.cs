@@ -40,7 +40,7 @@ public class shBox : MonoBehaviour
 		Vector3 posb;
 
 		//生成
-		GameObject shInsA = (GameObject)Instantiate(getShotPrefab(sn_l));
+		GameObject shInsA = Instantiate(getShotPrefab(sn_l));
 
 		//方向設定
 		posb = shInsA.transform.eulerAngles;

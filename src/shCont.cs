@@ -353,8 +353,8 @@ public class shCont : MonoBehaviour {
 
 		// Width is 0.25*size*n*(n-2m)/m², with m half the lifetime. For size 30 and lifetime 30
 		// (m=15), n=15 gives -3.75.
-		float nowRate_1 = (float)this.al_createCountNow;
-		float maxRate_1 = (float)this.al_deadCountVal;
+		float nowRate_1 = this.al_createCountNow;
+		float maxRate_1 = this.al_deadCountVal;
 
 		maxRate_1 = maxRate_1 / 2.0f;
 
