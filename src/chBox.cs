@@ -26,9 +26,7 @@ public class chBox : MonoBehaviour {
 	public void createCharaByGen( eCharaName cn_l,Vector3 pos_l ){
 		Vector3	pos0	= Vector3.zero;
 		pos0.y			= 180f;
-		GameObject	obj0	= null;
-		GameObject	ch0		= getCharaFromChBox( cn_l );
-		obj0				= Instantiate( ch0 );
+		GameObject	obj0	= Instantiate( getCharaFromChBox( cn_l ) );
 		obj0.transform.position	= pos_l;
 		obj0.transform.eulerAngles	= pos0;
 	}

@@ -152,7 +152,7 @@ public class chCont : MonoBehaviour {
 		al_AICounter_i02++;
 		if( al_AICounter_i02 >= time0 ){
 			if( al_AICounter_i02 % count1_l == 1 ){
-				al_sMasterBT.al_sBox.createShotByChara( esn_l,this.transform.GetComponent<chCont>() );
+				al_sMasterBT.al_sBox.createShotByChara( esn_l,this );
 			}
 			if( al_AICounter_i02 >= time0 + count2_l ){
 				al_AICounter_i02	= 0;
@@ -220,7 +220,7 @@ public class chCont : MonoBehaviour {
 					al_sChCore.al_yRot	= 185f;
 					al_AICounter_i01++;
 				}
-				al_sMasterBT.al_sBox.createShotByChara( eShotName.eSN021_straightBaster,this.transform.GetComponent<chCont>() );
+				al_sMasterBT.al_sBox.createShotByChara( eShotName.eSN021_straightBaster,this );
 			}
 			if( al_AICounter_i02 >= time0 + 80 ){
 				al_AICounter_i02	= 0;
@@ -267,7 +267,7 @@ public class chCont : MonoBehaviour {
 					al_sChCore.al_yRot	= 185f;
 					al_AICounter_i01++;
 				}
-				al_sMasterBT.al_sBox.createShotByChara( eShotName.eSN031_grenadeHoming,this.transform.GetComponent<chCont>() );
+				al_sMasterBT.al_sBox.createShotByChara( eShotName.eSN031_grenadeHoming,this );
 			}
 			if( al_AICounter_i02 >= time0 + 80 ){
 				al_AICounter_i02	= 0;
@@ -323,7 +323,7 @@ public class chCont : MonoBehaviour {
 				// off the full turn leaves al_yRot unchanged for the direction test of state 3.
 				for( j0 = 0 ; j0 < 2 ; j0++ ){
 					al_sChCore.al_yRot	+= 180f;
-					al_sMasterBT.al_sBox.createShotByChara( eShotName.eSN031_grenadeHoming,this.transform.GetComponent<chCont>() );
+					al_sMasterBT.al_sBox.createShotByChara( eShotName.eSN031_grenadeHoming,this );
 				}
 				al_sChCore.al_yRot	-= 360f;
 			}
@@ -392,7 +392,7 @@ public class chCont : MonoBehaviour {
 				}
 				for( j0 = 0 ; j0 < 8 ; j0++ ){
 					al_sChCore.al_yRot	+= 45f;
-					al_sMasterBT.al_sBox.createShotByChara( eShotName.eSN111_straight1, this.transform.GetComponent<chCont>() );
+					al_sMasterBT.al_sBox.createShotByChara( eShotName.eSN111_straight1, this );
 				}
 				if( al_AICounter_b01 ){
 					al_sChCore.al_yRot	-= 45f * 0.5f;
@@ -443,7 +443,7 @@ public class chCont : MonoBehaviour {
 				}
 				for( j0 = 0 ; j0 < 8 ; j0++ ){
 					al_sChCore.al_yRot	+= 45f;
-					al_sMasterBT.al_sBox.createShotByChara( esn_l, this.transform.GetComponent<chCont>() );
+					al_sMasterBT.al_sBox.createShotByChara( esn_l, this );
 				}
 				if( al_AICounter_b01 ){
 					al_sChCore.al_yRot	-= 45f * 0.5f;

@@ -49,8 +49,7 @@ public class shBox : MonoBehaviour
 		shInsA.transform.eulerAngles = posb;
 
 		//座標設定
-		posb = pos;
-		shInsA.transform.position = posb;
+		shInsA.transform.position = pos;
 
 		//タグを合わせる
 		shInsA.transform.tag = tag_l;

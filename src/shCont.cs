@@ -110,9 +110,7 @@ public class shCont : MonoBehaviour {
 	void phase1_all()
 	{
 		//基本パラメータで分岐
-		eShotName enow1 = al_sc.set_sn;
-
-		switch (enow1)
+		switch (al_sc.set_sn)
 		{
 			case eShotName.eSN000_straight:
 				shotAct000();
@@ -239,15 +237,13 @@ public class shCont : MonoBehaviour {
 	//ホーミング直進
 	void tempAct01_HomingStraightShot(float speed_l,int initCount_l,int deadCount_l)
 	{
-		float valA;
 		Vector3 vecb;
-		valA = speed_l;
 
 		//ターゲッティング時
 		tempCore01_HomingStraightSet (initCount_l);
 
 		//直進処理
-		vecb = this.transform.forward * valA;
+		vecb = this.transform.forward * speed_l;
 		// There is no steering after the aim, so the shot flies in a straight line toward where
 		// the target was.
 		vecb = vecb + this.transform.position;
@@ -261,9 +257,7 @@ public class shCont : MonoBehaviour {
 	//左右ぶれずに直進する
 	void tempAct02_StraightShot(float speed_l,int deadCount_l)
 	{
-		float valA;
 		Vector3 vecb;
-		valA = speed_l;
 
 		//直進処理
 		vecb = this.transform.eulerAngles;
@@ -273,7 +267,7 @@ public class shCont : MonoBehaviour {
 		this.transform.eulerAngles = vecb;
 
 		//直進処理
-		vecb = this.transform.forward * valA;
+		vecb = this.transform.forward * speed_l;
 		vecb = vecb + this.transform.position;
 		this.transform.position = vecb;
 
@@ -286,9 +280,7 @@ public class shCont : MonoBehaviour {
 	//爆弾み付く
 	void tempAct03_Bomb(float speed_l,int initCount_l)
 	{
-		float valA;
 		Vector3 vecb;
-		valA = speed_l;
 
 		//地面設定
 		if (this.al_createCountNow == initCount_l) {
@@ -307,7 +299,7 @@ public class shCont : MonoBehaviour {
 		this.transform.eulerAngles = vecb;
 
 		//直進処理
-		vecb = this.transform.forward * valA;
+		vecb = this.transform.forward * speed_l;
 		vecb = vecb + this.transform.position + this.al_AICounterVelocity;
 		this.transform.position = vecb;
 
@@ -321,11 +313,8 @@ public class shCont : MonoBehaviour {
 			al_deadCountVal = 1;
 
 			//爆弾生成
-			//自分を取得
-			shCont s_con;
-			s_con = this.transform.GetComponent<shCont> ();
 			//自分を引数に渡して生成
-			al_sMasterBT.al_sBox.createShotByShot( eShotName.eSN002_grenadeExplode,s_con);	
+			al_sMasterBT.al_sBox.createShotByShot( eShotName.eSN002_grenadeExplode,this);	
 			//爆発音
 			al_sMasterBT.set_soundCont.playSE(eSeName.eSN_0005_grenadeExplode);
 		}else{
