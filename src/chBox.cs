@@ -24,11 +24,11 @@ public class chBox : MonoBehaviour {
 	/// position.
 	/// </summary>
 	public void createCharaByGen( eCharaName cn_l,Vector3 pos_l ){
-		Vector3	pos0	= Vector3.zero;
-		pos0.y			= 180f;
+		Vector3	rot0	= Vector3.zero;
+		rot0.y			= 180f;
 		GameObject	obj0	= Instantiate( getCharaFromChBox( cn_l ) );
 		obj0.transform.position	= pos_l;
-		obj0.transform.eulerAngles	= pos0;
+		obj0.transform.eulerAngles	= rot0;
 	}
 
 	GameObject getCharaFromChBox( eCharaName cn_l ){

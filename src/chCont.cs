@@ -79,9 +79,9 @@ public class chCont : MonoBehaviour {
 			Vector3 v0		= this.transform.position;
 			Vector3	v1		= al_sMasterBT.set_player1.transform.position;
 			Vector3 v2		= al_sMasterBT.set_player2.transform.position;
-			float jump0		= Vector3.Distance( v0,v1 );
-			float jump1		= Vector3.Distance( v0,v2 );
-			if( jump0 > jump1 ){
+			float dist1		= Vector3.Distance( v0,v1 );
+			float dist2		= Vector3.Distance( v0,v2 );
+			if( dist1 > dist2 ){
 				al_targetObj	= al_sMasterBT.set_player2;
 			}
 			if( al_sMasterBT.al_p1DeadA ){

@@ -1035,24 +1035,24 @@ public class enemyGenCube : MonoBehaviour
     /// </summary>
     float get_zPosBoss(int count_l, int divide_l)
     {
-        float rkvar = 0;
+        float offset_z = 0;
         int val = count_l/divide_l;
         val %= 3;
 
         switch (val)
         {
             case 1:
-                rkvar = 5;
+                offset_z = 5;
                 break;
             case 2:
-                rkvar = -5;
+                offset_z = -5;
                 break;
             default:
-                rkvar = 10;
+                offset_z = 10;
                 break;
         }
 
-        return (rkvar);
+        return (offset_z);
     }
     void EnemyGAct1004()
     {

@@ -14,7 +14,7 @@ public class playerDat : MonoBehaviour {
 
 	public GameObject al_masterBT;
 	public masterBT al_sMasterBT;
-	public string str;
+	public string dataPath;
 
 	public bool changeF_del;
 	public int stnum_del;
@@ -36,7 +36,7 @@ public class playerDat : MonoBehaviour {
 	public bool noDeathF;
 
 	void get_needObject() {
-		str = Application.persistentDataPath;
+		dataPath = Application.persistentDataPath;
 		al_masterBT = GameObject.Find ("masterBT");
 		al_sMasterBT = al_masterBT.GetComponent<masterBT> ();
 	}
@@ -155,35 +155,35 @@ public class playerDat : MonoBehaviour {
 	//キル状態からショットのパワーアップ状態取得
 	public int get_ShotLV() {
 		int i1,maxx;
-		int kll_l = 0;
+		int lv_l = 0;
 		//ショットステージ分回す
 		maxx = 4;
 		// Even stages 0, 2, 4, 6 count toward the shot level, so the result runs from 0 to 4.
 		for (i1 = 0; i1 < maxx; i1++) {
 			//ショットの初期状態と奇数が該当する、クリアフラグが1で一致してたら、レベル上昇
 			if (get_killFlug (i1 * 2) == true) {
-				kll_l++;
+				lv_l++;
 			}
 		}
 
-		return kll_l;
+		return lv_l;
 	}
 
 	//キル状態からボムのパワーアップ状態取得
 	public int get_bombLV() {
 		int i1,maxx;
-		int kll_l = 0;
+		int lv_l = 0;
 		//ショットステージ分回す
 		maxx = 4;
 		// Odd stages 1, 3, 5, 7 count toward the bomb level, so the result runs from 0 to 4.
 		for (i1 = 0; i1 < maxx; i1++) {
 			//ショットの初期状態と奇数が該当する、クリアフラグが1で一致してたら、レベル上昇
 			if (get_killFlug ((i1 * 2) + 1) == true) {
-				kll_l++;
+				lv_l++;
 			}
 		}
 
-		return kll_l;
+		return lv_l;
 	}
 
 
@@ -194,7 +194,7 @@ public class playerDat : MonoBehaviour {
 		// OpenOrCreate does not truncate, but the record always has the same length of 15
 		// booleans, so old bytes are overwritten.
 		FileStream fs = new FileStream (
-			str + "/co.dat",
+			dataPath + "/co.dat",
 			FileMode.OpenOrCreate,
 			FileAccess.ReadWrite);
 
@@ -225,7 +225,7 @@ public class playerDat : MonoBehaviour {
 		FileStream fs;
 		try {
 			fs = new FileStream (
-				str + "/co.dat",
+				dataPath + "/co.dat",
 				FileMode.Open,
 				FileAccess.ReadWrite);
 		} catch (FileNotFoundException ) {

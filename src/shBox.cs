@@ -27,26 +27,26 @@ public class shBox : MonoBehaviour
 	}
 
 	//前向きに移動する
-	void moveFoward(GameObject cracl_l)
+	void moveFoward(GameObject shot_l)
 	{
 		// Moves the new shot 0.5 forward so it does not start inside the shooter.
-		cracl_l.transform.Translate(this.transform.forward * 0.5f, Space.Self);
+		shot_l.transform.Translate(this.transform.forward * 0.5f, Space.Self);
 	}
 
 
 	//どちらでも使える
 	GameObject createShotA(eShotName sn_l,Vector3 pos,float rotY_l,string tag_l,GameObject target_l)
 	{
-		Vector3 posb;
+		Vector3 rotb;
 
 		//生成
 		GameObject shInsA = Instantiate(getShotPrefab(sn_l));
 
 		//方向設定
-		posb = shInsA.transform.eulerAngles;
-		posb.y = rotY_l;
+		rotb = shInsA.transform.eulerAngles;
+		rotb.y = rotY_l;
 		// Only yaw is taken from the caller; the prefab's pitch and roll stay as they are.
-		shInsA.transform.eulerAngles = posb;
+		shInsA.transform.eulerAngles = rotb;
 
 		//座標設定
 		shInsA.transform.position = pos;

@@ -31,11 +31,11 @@ public class shCore : MonoBehaviour {
 	//トリガーに当たった時
 	void OnTriggerEnter(Collider other) {
 		// Core data of one shot; shCont reads and writes these fields.
-		GameObject transB;
-		transB = other.gameObject;
+		GameObject other_go;
+		other_go = other.gameObject;
 
 		//タグ判定
-		if (transB.transform.tag == "deadLineCh") {
+		if (other_go.transform.tag == "deadLineCh") {
 			// Shots touching the dead line are removed at once.
 			Destroy (this.gameObject);
 		}

@@ -93,7 +93,7 @@ public class soundCont : MonoBehaviour {
 
 		//既存情報を潰しまくって初期化
 		nowPlayBgmName = ebn_l;
-		nowPlay_sCore = bgb_get_soundCore (ebn_l);
+		nowPlay_sCore = get_bgm_soundCore (ebn_l);
 
 		return true;
 	}
@@ -119,7 +119,7 @@ public class soundCont : MonoBehaviour {
 	}
 
 
-	soundCore bgb_get_soundCore(eBgmName ebn_l) {
+	soundCore get_bgm_soundCore(eBgmName ebn_l) {
 
 		//初期化。異常値入った時はここ呼ぶ
 		switch (ebn_l) {

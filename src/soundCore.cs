@@ -9,7 +9,7 @@ public class soundCore : MonoBehaviour
 {
 	public AudioSource as_l;
 	public eBgmName ebn_g;
-	public int i1;
+	public int nowTime_sampling;
 	public int loopStart_sampling;
 	public int loopEnd_sampling;
 	public int keepTime_sampling;
@@ -92,10 +92,10 @@ public class soundCore : MonoBehaviour
 		//２つ目の波線と被ったら１つ目に戻す
 		//１秒50万飛ぶわけじゃないので、前の判定でループさせるならピンポイント数値を狙うのはナンセンス
 
-		i1 = as_l.timeSamples;
+		nowTime_sampling = as_l.timeSamples;
 		// The position moves by many samples each frame, so a "greater than" check is used instead
 		// of matching the exact sample.
-		if (i1 > loopEnd_sampling + loopStart_sampling) {
+		if (nowTime_sampling > loopEnd_sampling + loopStart_sampling) {
 			as_l.timeSamples =  loopStart_sampling;
 		}
 	}

@@ -37,34 +37,34 @@ public class stCont : MonoBehaviour {
 
 	//試合場所を列挙してStageナンバーで取得する
 	GameObject get_stSet(int stageNumNow_l) {
-		GameObject hitBck;
+		GameObject ret;
 		// Any number outside 2..8 gets stSet01.
-		hitBck = stSet01;
+		ret = stSet01;
 
 		switch (stageNumNow_l) {
 		case 2:
-			hitBck = stSet02;
+			ret = stSet02;
 			break;
 		case 3:
-			hitBck = stSet03;
+			ret = stSet03;
 			break;
 		case 4:
-			hitBck = stSet04;
+			ret = stSet04;
 			break;
 		case 5:
-			hitBck = stSet05;
+			ret = stSet05;
 			break;
 		case 6:
-			hitBck = stSet06;
+			ret = stSet06;
 			break;
 		case 7:
-			hitBck = stSet07;
+			ret = stSet07;
 			break;
 		case 8:
-			hitBck = stSet08;
+			ret = stSet08;
 			break;
 		}
-		return hitBck;
+		return ret;
 	}
 
 	//状態表示transform変更
