@@ -408,7 +408,6 @@ public class chCont : MonoBehaviour {
 				al_sChCore.cmd_LR	= 1f;
 			}
 			al_sChCore.cmd_UD		= -1f;
-			al_sChCore.cmd_UD		= -1f;
 		}
 		al_AICounter_i02++;
 	}

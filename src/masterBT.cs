@@ -53,14 +53,12 @@ public class masterBT : MonoBehaviour
 		setFirstRestartPos ();
 
 
-		// bomb_oldLV of -1 forces the first bombStockFull call to refill.
 		nowPose = false;
+		// bomb_oldLV of -1 forces the first bombStockFull call to refill.
 		bomb_oldLV=-1;
 		readyDrawF = false;
 
 		clearEff1 = 0;
-
-		setFirstRestartPos ();
 
 
 	}

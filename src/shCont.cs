@@ -1,7 +1,10 @@
 using UnityEngine;
 
 //一つのショットの制御を行う
-
+/// <summary>
+/// Moves one shot on a fixed-step clock scaled by the global time speed, and removes it by tick
+/// count or on restart.
+/// </summary>
 public class shCont : MonoBehaviour {
 
 	//時間進行	
@@ -12,10 +15,6 @@ public class shCont : MonoBehaviour {
 
 	//global
 	public GameObject al_masterBT;
-	/// <summary>
-	/// Moves one shot on a fixed-step clock scaled by the global time speed, and removes it by tick
-	/// count or on restart.
-	/// </summary>
 	public masterBT al_sMasterBT;
 
 	//パラメータ処理の進捗

@@ -3,6 +3,7 @@ using UnityEngine;
 //弾のパラメータ挙動を保存しておくデータ
 
 //初期化後undateしか行わないので全てpublic。
+// Core data of one shot; shCont reads and writes these fields.
 public class shCore : MonoBehaviour {
 
 	//弾の種類
@@ -30,7 +31,6 @@ public class shCore : MonoBehaviour {
 
 	//トリガーに当たった時
 	void OnTriggerEnter(Collider other) {
-		// Core data of one shot; shCont reads and writes these fields.
 		GameObject other_go;
 		other_go = other.gameObject;
 
