@@ -46,12 +46,10 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>Nothing is simulated, so a body sleeps only until WakeUp.</summary>
+	/// <summary>Nothing is simulated, so a body never sleeps.</summary>
 	public class Rigidbody : Component
 	{
-		public bool sleeping;
-
-		public bool IsSleeping() => sleeping;
-		public void WakeUp() => sleeping = false;
+		public bool IsSleeping() => false;
+		public void WakeUp() { }
 	}
 }
